@@ -1,0 +1,8 @@
+public enum EURegion
+{
+	none,
+	all,
+	europa,
+	america,
+	asia
+}

@@ -1,0 +1,5 @@
+public enum SortType
+{
+	asc,
+	desc
+}
