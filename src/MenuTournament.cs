@@ -197,9 +197,13 @@ public class MenuTournament : BaseGUIMenu
 		Color cw  = Trans.MakeColor(255, 255, 255, 255);
 		Color cd1 = Trans.MakeColor(100, 100, 100, 255);
 		
-		// Resets only grid_m1; grid_m2 and grid_m3 keep whatever colours they had.
+		// Resets every matchday grid, so only the current one stays highlighted.
 		grid_m1.control.FindControl("_rowsGroup").SetColor(cw);
 		grid_m1.control.FindControl("_columnText").SetColor(cd1);
+		grid_m2.control.FindControl("_rowsGroup").SetColor(cw);
+		grid_m2.control.FindControl("_columnText").SetColor(cd1);
+		grid_m3.control.FindControl("_rowsGroup").SetColor(cw);
+		grid_m3.control.FindControl("_columnText").SetColor(cd1);
 	}
 
 	private void UpdateTabButtons()
@@ -478,5 +482,7 @@ public class MenuTournament : BaseGUIMenu
 		{
 			return;
 		}
+
+		Menu2.Pass(this, Menu_Taktik.current);
 	}
 }
