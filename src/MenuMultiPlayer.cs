@@ -38,6 +38,7 @@ public class MenuMultiPlayer : BaseGUIMenu
 		// Selection is cleared on every show, so Next needs a fresh pick each time the screen
 		// opens.
 		_selRow = null;
+		_start = 0;
 
 		Menu2.current.SetHeader("MULTI PLAYER", string.Empty);
 		Menu2.current.SetInfo("SELECT YOUR TEAM");

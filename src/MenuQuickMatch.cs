@@ -47,6 +47,8 @@ public class MenuQuickMatch : BaseGUIMenu
 	{
 		_selRow1 = null;
 		_selRow2 = null;
+		_start1 = 0;
+		_start2 = 0;
 
 		Menu2.current.SetHeader("QUICK MATCH", string.Empty);
 		Menu2.current.SetInfo("SELECT TEAMS");
