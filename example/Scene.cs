@@ -175,14 +175,11 @@ public static class Scene
 		}
 	}
 
-	// A control's text or texture, its marks and its shown children; an empty child, or one with
+	// A control's text or texture, its shown children and its marks; an empty child, or one with
 	// marks alone, shows its name in brackets.
 	private static string Render(BitControl c)
 	{
 		string s = c.Text != string.Empty ? c.Text : c.Image != null ? "<" + c.Image.name + ">" : string.Empty;
-
-		if(!c.Enabled)	s += " (disabled)";
-		if(c.StyleName != string.Empty)	s += " (highlighted)";
 
 		foreach(BitControl child in c.controls)
 		{
@@ -191,6 +188,9 @@ public static class Scene
 		}
 
 		s = s.Trim();
-		return s.StartsWith("(") ? "[" + c.name + "] " + s : s;
+		if(s == string.Empty && (!c.Enabled || c.StyleName != string.Empty))	s = "[" + c.name + "]";
+		if(!c.Enabled)	s += " (disabled)";
+		if(c.StyleName != string.Empty)	s += " (highlighted)";
+		return s;
 	}
 }
