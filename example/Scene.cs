@@ -110,10 +110,11 @@ public static class Scene
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		FieldInfo field = Shown.GetType().GetField(words[0], BindingFlags.Public | BindingFlags.Instance);
 		object value = field == null ? null : field.GetValue(Shown);
-		int[] n = Array.ConvertAll(words[1..], int.Parse);
 
 		try
 		{
+			int[] n = Array.ConvertAll(words[1..], int.Parse);
+
 			if(value is BitControl)
 				return (value as BitControl).Click();
 			if(value is GridController)
@@ -123,10 +124,7 @@ public static class Scene
 			if(value is List<BitControl>)
 				return (value as List<BitControl>)[n[0]].Click();
 		}
-		catch(ArgumentOutOfRangeException)
-		{
-		}
-		catch(IndexOutOfRangeException)
+		catch(Exception e) when(e is FormatException || e is ArgumentOutOfRangeException || e is IndexOutOfRangeException)
 		{
 		}
 
