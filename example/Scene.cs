@@ -39,8 +39,8 @@ public static class Scene
 			Fill(menu, menu.window);
 		}
 
-		foreach(MonoBehaviour o in objects.ToArray())	o.SendMessage("Awake");
-		foreach(MonoBehaviour o in objects.ToArray())	o.SendMessage("Start");
+		foreach(MonoBehaviour o in objects)	o.SendMessage("Awake");
+		foreach(MonoBehaviour o in objects)	o.SendMessage("Start");
 	}
 
 	private static void Fill(MonoBehaviour owner, BitControl window)
