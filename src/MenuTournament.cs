@@ -43,13 +43,12 @@ public class MenuTournament : BaseGUIMenu
 
 	protected override void OnShow()
 	{
-		Menu2.current.SetLogo(Tournament2.current.region);
 		Menu2.current.SetHeader("TOURNAMENT", string.Empty);
 
-		// The logo above is set before a none region is turned into europa, so that case shows no
-		// logo.
 		if(Tournament2.current.region == EURegion.none)
 			Tournament2.current.region = EURegion.europa;
+
+		Menu2.current.SetLogo(Tournament2.current.region);
 
 		EUTeam.LoadTeams(Tournament2.current.region);
 

@@ -271,5 +271,10 @@ public class MenuTests : IDisposable
 		Click("btn_continue");
 		Assert.Same(MenuTournament.current, Scene.Shown);
 		Assert.Contains("France *", Names(MenuTournament.current.grid_standing));
+
+		// A save with no region opens as Europe, with its logo.
+		Tournament2.current.region = EURegion.none;
+		Click("btn_back", "btn_continue");
+		Assert.True(Menu2.current.logo.Visible);
 	}
 }
