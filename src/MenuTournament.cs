@@ -53,7 +53,7 @@ public class MenuTournament : BaseGUIMenu
 		EUTeam.LoadTeams(Tournament2.current.region);
 
 		// Must run before UpdateTabButtons; it can change status and level through
-		// CheckTournametContinues.
+		// CheckTournamentContinues.
 		UpdateStandingGrid();
 		UpdateMatchesGrid();
 		UpdateTabButtons();
@@ -69,7 +69,7 @@ public class MenuTournament : BaseGUIMenu
 	/// After the player's third group match, a top-two place in the sorted standings moves the
 	/// tournament to roundOf16; otherwise status becomes 0. The result is saved either way.
 	/// </summary>
-	private void CheckTournametContinues()
+	private void CheckTournamentContinues()
 	{
 		EUTeam team = Tournament2.current.GetMyTeam();
 
@@ -136,7 +136,7 @@ public class MenuTournament : BaseGUIMenu
 		// rowIndex decides qualification.
 		if(Tournament2.current.status == 1 && Tournament2.current.level == EULevel.m3)
 		{
-			CheckTournametContinues();
+			CheckTournamentContinues();
 		}
 		
 		foreach(GridRow row in grid_standing.rows)
