@@ -75,7 +75,7 @@ public class MenuTournament : BaseGUIMenu
 
 		EUMatch match = Tournament2.current.GetGroupMatch(team, EULevel.m3);
 
-		if(match.status == 1)	// tamamamlanmış
+		if(match.status == 1)	// tamamlanmış
 		{
 			int status = 0;
 			
