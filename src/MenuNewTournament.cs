@@ -35,7 +35,7 @@ public class MenuNewTournament : BaseGUIMenu
 		// Only the old row's style is cleared; the selection reset below runs whether or not a row
 		// was selected.
 		if(_selRow != null)		_selRow.control.StyleName = string.Empty;
-			_selRow = null;
+		_selRow = null;
 
 		Menu2.current.SetLogo(MenuSelectTournament.current.region);
 		Menu2.current.SetHeader("NEW TOURNAMENT", string.Empty);
